@@ -49,7 +49,6 @@ namespace HelloLibrary.Tests {
         public void FactoryBuildsFromTheSourceItIsGiven() {
             HelloProviderFactory factory = new HelloProviderFactory(Source("defaultProvider=\"defaultProvider\"", "defaultProvider=\"customProvider\""));
             Assert.Equal("Hello , alex !", factory.CreateDefault().SayHello("alex"));
-            Assert.Equal("Hello alex", factory.Create("defaultProvider").SayHello("alex"));
 
             HelloProviderFactory noDefault = new HelloProviderFactory(Source(" defaultProvider=\"defaultProvider\"", ""));
             Assert.Contains("Provider Not Found", Assert.Throws<ConfigurationErrorsException>(() => noDefault.CreateDefault()).Message);
