@@ -15,9 +15,9 @@ namespace TestApp
 
             Console.WriteLine(provider.SayHello("alex"));
 
-            IHelloProvider provider1 = HelloFactory.GetProvider("customProvider");
+            IHelloProvider customProvider = HelloFactory.GetProvider("customProvider");
 
-            Console.WriteLine(provider1.SayHello("alex"));
+            Console.WriteLine(customProvider.SayHello("alex"));
         }
 
     }
@@ -79,12 +79,11 @@ namespace TestApp
             // The cast throws InvalidCastException if the configured element is not a
             // CustomHelloProviderData.
             CustomHelloProviderData helloProviderData = (CustomHelloProviderData)objectConfiguration;
-            Type providerType = helloProviderData.Type;
 
             // Activator picks the constructor by argument types, so the configured type needs a
             // public constructor that takes one string; if none matches, this throws at resolution
             // time.
-            return (IHelloProvider)Activator.CreateInstance(providerType, helloProviderData.GreetingString);
+            return (IHelloProvider)Activator.CreateInstance(helloProviderData.Type, helloProviderData.GreetingString);
         }
     }
 }
